@@ -463,8 +463,8 @@ public partial class mainmenu : MonoBehaviour {
 	}
 	
 	public void exit () {
-		// exit() shows the quit dialog but does not set isQuit, so the next Escape toggles isQuit
-		// to true and shows the dialog again instead of closing it.
+		// exit() sets isQuit as showquit() does, so the next Escape closes the dialog.
+		isQuit = true;
 		quitdialog.SetActive(true);
 		strtbtn.gameObject.SetActive (false);
 		soundOn.gameObject.SetActive (false);
