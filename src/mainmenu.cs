@@ -11,17 +11,18 @@ public partial class mainmenu : MonoBehaviour {
 		ismodeselection = false;
 		islevelselection2 = false;
 		issceneselection = false;
-		// soundOff is never hidden here, so the first state shown depends on how the scene is set
-		// up.
-		soundOn.SetActive(true);
+		// The saved "isVolume" is applied, and only the button that matches it is shown.
+		AudioListener.volume = PlayerPrefs.GetString("isVolume") == "off" ? 0 : 1;
+		soundOn.SetActive(AudioListener.volume > 0);
+		soundOff.SetActive(AudioListener.volume == 0);
 	}
 
 	
 	public void soundOnButtonMethod()
 	{
 		string sound = PlayerPrefs.GetString("isVolume");
-		// Pressing the "on" button turns sound off. The "isVolume" value is saved, but nothing in
-		// this menu reads it back when the scene starts.
+		// Pressing the "on" button turns sound off. The "isVolume" value is saved, and Start applies
+		// it when the menu loads again.
 		PlayerPrefs.SetString("isVolume","off");
 		AudioListener.volume = 0;
 		soundOn.SetActive(false);
@@ -174,8 +175,8 @@ public partial class mainmenu : MonoBehaviour {
 								quitdialog.SetActive (false);
 								isQuit = false;
 								strtbtn.gameObject.SetActive (true);
-								soundOn.gameObject.SetActive (true);
-								soundOff.gameObject.SetActive (true);
+								soundOn.gameObject.SetActive (AudioListener.volume > 0);
+								soundOff.gameObject.SetActive (AudioListener.volume == 0);
 								morebtn.gameObject.SetActive (true);
 								helpbtn.gameObject.SetActive (true);
 				
@@ -190,8 +191,8 @@ public partial class mainmenu : MonoBehaviour {
 						levelselection.SetActive (false);
 						GetComponent<AudioSource>().PlayOneShot(bubbleClick);
 						strtbtn.gameObject.SetActive (true);
-						soundOn.gameObject.SetActive (true);
-						soundOff.gameObject.SetActive (true);
+						soundOn.gameObject.SetActive (AudioListener.volume > 0);
+						soundOff.gameObject.SetActive (AudioListener.volume == 0);
 						morebtn.gameObject.SetActive (true);
 						helpbtn.gameObject.SetActive (true);
 				} else if (ismodeselection) {
@@ -212,8 +213,8 @@ public partial class mainmenu : MonoBehaviour {
 						levelselection2.SetActive (false);
 						GetComponent<AudioSource>().PlayOneShot(bubbleClick);
 						strtbtn.gameObject.SetActive (true);
-						soundOn.gameObject.SetActive (true);
-						soundOff.gameObject.SetActive (true);
+						soundOn.gameObject.SetActive (AudioListener.volume > 0);
+						soundOff.gameObject.SetActive (AudioListener.volume == 0);
 						morebtn.gameObject.SetActive (true);
 						helpbtn.gameObject.SetActive (true);
 				}
@@ -253,12 +254,19 @@ public partial class mainmenu : MonoBehaviour {
 	public void closebtn()
 	{
 		GetComponent<AudioSource>().PlayOneShot(bubbleClick);
+		ismodeselection = false;
 		modeselection.SetActive(false);
+		strtbtn.gameObject.SetActive (true);
+		soundOn.gameObject.SetActive (AudioListener.volume > 0);
+		soundOff.gameObject.SetActive (AudioListener.volume == 0);
+		morebtn.gameObject.SetActive (true);
+		helpbtn.gameObject.SetActive (true);
 	}
 
 	public void closebtnsetting()
 	{
 		GetComponent<AudioSource>().PlayOneShot(bubbleClick);
+		ishelp = false;
 		helpdialog.SetActive(false);
 	}
 	public void start ()
@@ -495,8 +503,8 @@ public partial class mainmenu : MonoBehaviour {
 		strtbtn.gameObject.SetActive (true);
 		morebtn.gameObject.SetActive (true);
 		helpbtn.gameObject.SetActive (true);
-		soundOn.gameObject.SetActive (true);
-		soundOff.gameObject.SetActive (true);
+		soundOn.gameObject.SetActive (AudioListener.volume > 0);
+		soundOff.gameObject.SetActive (AudioListener.volume == 0);
 		
 		GetComponent<AudioSource>().PlayOneShot(bubbleClick);
 	}

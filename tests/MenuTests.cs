@@ -3,7 +3,7 @@ using Xunit;
 
 public class MenuTests {
 
-	mainmenu menu = Host.BuildMenu();
+	mainmenu menu;
 
 	public MenuTests () {
 		Input.Clear();
@@ -13,6 +13,8 @@ public class MenuTests {
 		AdsManager.Instance.interstitialsAsked = 0;
 		PlayerPrefs.SetInt("lock", 0);
 		PlayerPrefs.SetInt("locksnow", 0);
+		PlayerPrefs.SetString("isVolume", "on");
+		menu = Host.BuildMenu();
 	}
 
 	void Send (string method) {
@@ -30,8 +32,9 @@ public class MenuTests {
 	}
 
 	void AssertButtons (bool shown) {
-		foreach (GameObject button in new[] { menu.strtbtn, menu.soundOn, menu.soundOff, menu.morebtn, menu.helpbtn })
+		foreach (GameObject button in new[] { menu.strtbtn, menu.soundOn, menu.morebtn, menu.helpbtn })
 			Assert.Equal(shown, button.activeSelf);
+		Assert.False(menu.soundOff.activeSelf);
 	}
 
 	[Fact]
@@ -158,14 +161,18 @@ public class MenuTests {
 	[Fact]
 	public void PanelButtonsShowAndHideTheirPanels () {
 		Send("mode");
+		Send("closebtn");
+		Assert.False(menu.modeselection.activeSelf);
+		AssertButtons(true);
+		Escape();
+		Assert.True(menu.quitdialog.activeSelf);
+		Escape();
+
+		Send("mode");
 		Assert.True(menu.modeselection.activeSelf);
 		AssertButtons(false);
 		Send("start");
 		Assert.True(menu.levelselection.activeSelf);
-		Assert.False(menu.modeselection.activeSelf);
-
-		Send("mode");
-		Send("closebtn");
 		Assert.False(menu.modeselection.activeSelf);
 
 		Send("mode");
