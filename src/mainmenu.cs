@@ -20,7 +20,6 @@ public partial class mainmenu : MonoBehaviour {
 	
 	public void soundOnButtonMethod()
 	{
-		string sound = PlayerPrefs.GetString("isVolume");
 		// Pressing the "on" button turns sound off. The "isVolume" value is saved, and Start applies
 		// it when the menu loads again.
 		PlayerPrefs.SetString("isVolume","off");
@@ -33,7 +32,6 @@ public partial class mainmenu : MonoBehaviour {
 	
 	public void soundOffButtonMethod()
 	{
-		string sound = PlayerPrefs.GetString("isVolume");
 		// The opposite toggle: it saves "on" and restores full volume.
 		PlayerPrefs.SetString("isVolume","on");
 		AudioListener.volume = 1;
