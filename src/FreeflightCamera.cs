@@ -2,14 +2,6 @@ using UnityEngine;
 
 public partial class FreeflightCamera : MonoBehaviour {
 
-    public FreeflightCamera ()
-    {
-        speedNormal = 10.0f;
-        speedFast = 50.0f;
-        mouseSensitivityX = 5.0f;
-        mouseSensitivityY = 5.0f;
-    }
-
 	void Start () {
 		if(rigidbody)
 			rigidbody.freezeRotation = true;

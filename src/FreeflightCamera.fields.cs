@@ -2,10 +2,10 @@ using UnityEngine;
 
 public partial class FreeflightCamera {
 
-	public float speedNormal;
-	public float speedFast;
-	public float mouseSensitivityX;
-	public float mouseSensitivityY;
+	public float speedNormal = 10.0f;
+	public float speedFast = 50.0f;
+	public float mouseSensitivityX = 5.0f;
+	public float mouseSensitivityY = 5.0f;
 
 	private float rotY;
 }
